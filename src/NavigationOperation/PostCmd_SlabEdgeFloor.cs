@@ -1,0 +1,40 @@
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using NavigationOperation.Common;
+
+namespace NavigationOperation
+{
+    /// <summary>
+    /// 楼板边缘
+    /// </summary>
+    [Transaction(TransactionMode.Manual)]
+    public class PostCmd_SlabEdgeFloor:IExternalCommand
+    {
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+            UIApplication uiApp=commandData.Application;
+
+            
+            if(int.Parse(uiApp.Application.VersionNumber)>2016)
+            {
+                RevitCommandId rc = RevitCommandId.LookupPostableCommandId(PostableCommand.SlabEdgeFloor);
+                if (uiApp.CanPostCommand(rc))
+                {
+                    uiApp.PostCommand(rc);
+                }
+            }
+            else
+            {
+                Document doc = uiApp.ActiveUIDocument.Document;
+                FilteredCommon fc = new FilteredCommon(doc);
+                var getEType = fc.GetElementTyp(typeof(SlabEdgeType));
+                if (getEType.Count>0)
+                {
+                    uiApp.ActiveUIDocument.PostRequestForElementTypePlacement(getEType[0] as ElementType);
+                }
+            }
+            return Result.Succeeded;
+        }
+    }
+}
