@@ -311,15 +311,15 @@ namespace NavigationOperation.Common
             }
             if (tempBtn1.ClassName == tempBtn2.ClassName)
             {
-                allowReorderAddButtonEnum = allowReorderAddButtonEnum == AllowReorderAddButtonEnum.无法匹配 ? AllowReorderAddButtonEnum.匹配执行命令 : (allowReorderAddButtonEnum | AllowReorderAddButtonEnum.匹配执行命令);
+                allowReorderAddButtonEnum = allowReorderAddButtonEnum == AllowReorderAddButtonEnum.无法匹配 ? AllowReorderAddButtonEnum.匹配ClassName : (allowReorderAddButtonEnum | AllowReorderAddButtonEnum.匹配ClassName);
             }
             if (tempBtn1.Name == tempBtn2.Name)
             {
-                allowReorderAddButtonEnum = allowReorderAddButtonEnum == AllowReorderAddButtonEnum.无法匹配 ? AllowReorderAddButtonEnum.匹配按钮名称 : (allowReorderAddButtonEnum | AllowReorderAddButtonEnum.匹配按钮名称);
+                allowReorderAddButtonEnum = allowReorderAddButtonEnum == AllowReorderAddButtonEnum.无法匹配 ? AllowReorderAddButtonEnum.匹配Name : (allowReorderAddButtonEnum | AllowReorderAddButtonEnum.匹配Name);
             }
             if (tempBtn1.ItemText == tempBtn2.Text)
             {
-                allowReorderAddButtonEnum = allowReorderAddButtonEnum == AllowReorderAddButtonEnum.无法匹配 ? AllowReorderAddButtonEnum.匹配显示名称 : (allowReorderAddButtonEnum | AllowReorderAddButtonEnum.匹配显示名称);
+                allowReorderAddButtonEnum = allowReorderAddButtonEnum == AllowReorderAddButtonEnum.无法匹配 ? AllowReorderAddButtonEnum.匹配Text : (allowReorderAddButtonEnum | AllowReorderAddButtonEnum.匹配Text);
             }
             return allowReorderAddButtonEnum;
         }

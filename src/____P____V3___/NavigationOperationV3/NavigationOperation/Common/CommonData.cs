@@ -35,19 +35,19 @@ namespace NavigationOperation.Common
         internal static string SysDirPath(string pathJoint)
         {
             string codeBase = Assembly.GetExecutingAssembly().Location;
-            string ret = codeBase.Substring(0, codeBase.LastIndexOf('\\'));
+            string ret = Path.GetDirectoryName(codeBase);
             if (string.IsNullOrEmpty(pathJoint) == false)
             {
-                ret = string.Format("{0}\\{1}", ret, pathJoint);
+                ret = Path.Combine(ret, pathJoint.Replace('\\', Path.DirectorySeparatorChar));
             }
             return ret;
         }
         internal static List<string> TabNames()
         {
             string codeBase = Assembly.GetExecutingAssembly().Location;
-            string ret = codeBase.Substring(0, codeBase.LastIndexOf('\\'));
+            string ret = Path.GetDirectoryName(codeBase);
             List<string> tabNameList = new List<string>();
-            string areaconfigPath = ret + "\\Areaconfig\\Areaconfig.ini";
+            string areaconfigPath = Path.Combine(ret, "Areaconfig", "Areaconfig.ini");
             foreach (string item in File.ReadAllLines(areaconfigPath, System.Text.Encoding.Default))
             {
                 if (string.IsNullOrWhiteSpace(item)) continue;
