@@ -150,7 +150,7 @@ namespace NavigationOperation.Common
             {
                 btnList.Add(CreatePushButtonData(item));
             }
-            if (rPanel.GetItems().Count(u => u.Name != CommonData.NavigationInitializeButtonName) == 0)
+            if (rPanel.GetItems().Count(u => u.Name != CommonData.NavigationInitializeButtonName) == 0 || !IsExistButton(panelName, btn.Name) && !btnList.Any(u => IsExistButton(panelName, u)))
             {
                 try
                 {
