@@ -591,7 +591,8 @@ namespace NavigationOperation.Common
                 Autodesk.Windows.RibbonItem tempItem = null;
                 foreach (var item in panel.Source.Items)
                 {
-                    item.CopyFrom(tempItem);//复制按钮
+                    tempItem = new Autodesk.Windows.RibbonItem();
+                    tempItem.CopyFrom(item);//复制按钮
                     ewPanel.Source.Items.Add(tempItem);//追加按钮
                 }
                 VisibleTabByName(ewPanel.Tab.Name, false);
