@@ -71,13 +71,18 @@ namespace NavigationOperation.Tests
             Assert.True(panel.ModifyHideRibbonItem(TestHost.PanelName, "批量"));
             Assert.Equal(new[] { "功能导航" }, TestHost.ModifyTabButtons());
             Assert.True(panel.ModifyShowRibbonItem(TestHost.PanelName, "批量"));
-            Assert.True(panel.ModifyDeleteRibbonItem(TestHost.PanelName, "批量"));
+            Assert.True(panel.DeletePushButton(TestHost.PanelName, "批量"));
+            Assert.False(panel.IsExistButton(TestHost.PanelName, "批量"));
             Assert.False(panel.DeletePushButton(TestHost.PanelName, "批量"));
+            Assert.False(panel.DeletePushButton("无此面板", NavigationButtonName));
             Assert.Equal(new[] { "功能导航" }, TestHost.ModifyTabButtons());
 
             Assert.True(panel.ModifyPanelAddRibbonItem(TestHost.PanelName, ButtonData("新增")));
             Assert.Equal(new[] { "功能导航", "新增" }, TestHost.ModifyTabButtons());
             Assert.Equal(2, panel.GetAllAWPanel().Count);
+            Assert.True(panel.ModifyDeleteRibbonItem(TestHost.PanelName, "新增"));
+            Assert.False(panel.ModifyDeleteRibbonItem(TestHost.PanelName, "新增"));
+            Assert.Equal(new[] { "功能导航" }, TestHost.ModifyTabButtons());
         }
 
         [Fact]

@@ -385,7 +385,7 @@ namespace NavigationOperation.Common
                 var tempBtn = rPanel.GetItems().Where(u => u.Name == btnName).FirstOrDefault();
                 if (tempBtn != null)
                 {
-                    return rPanel.GetItems().Remove(tempBtn);
+                    return RemoveRibbonItem(panelName, btnName);
                 }
             }
             return false;
@@ -639,7 +639,7 @@ namespace NavigationOperation.Common
 
             if (findPanel != null)
             {
-                DeletePushButton(findPanel.Source.Name, btnName);
+                if (DeletePushButton(findPanel.Source.Name, btnName)) return true;
 
                 Autodesk.Windows.RibbonItem tempBtn = null;
                 tempBtn = findPanel.Source.Items.Where(u => u.AutomationName == btnName).FirstOrDefault();
