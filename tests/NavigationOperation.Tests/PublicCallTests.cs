@@ -86,6 +86,26 @@ namespace NavigationOperation.Tests
         }
 
         [Fact]
+        public void CreateNavigationButtonReportsWhetherItAdded()
+        {
+            TestHost.Start();
+            var panel = new CustomTabPanel(Host.UIApp);
+            var buttons = new NavigationFeatureManage().NavigationItemList.SelectMany(c => c.Childrens).SelectMany(t => t.ChildrenButtonList).ToList();
+            var door = buttons.Single(b => b.Text == "门");
+            var opening = buttons.Single(b => b.Text == "洞口");
+            Assert.True(panel.CreateNavigationButton(TestHost.PanelName, door));
+            Assert.False(panel.CreateNavigationButton(TestHost.PanelName, door));
+            Assert.True(panel.CreateNavigationButton(TestHost.PanelName, opening));
+            Assert.False(panel.CreateNavigationButton(TestHost.PanelName, opening));
+
+            TestHost.Start();
+            panel = new CustomTabPanel(Host.UIApp);
+            panel.AddPushButton(TestHost.PanelName, panel.CreatePushButtonData(opening.ChildrenList[0]));
+            Assert.False(panel.CreateNavigationButton(TestHost.PanelName, opening));
+            Assert.False(panel.IsExistButton(TestHost.PanelName, opening.Name));
+        }
+
+        [Fact]
         public void ModifyPanelCoppyPanelAppendsCopiesOfItems()
         {
             TestHost.Start();

@@ -101,11 +101,9 @@ namespace NavigationOperation.Common
             switch (btn.NaviButtonType)
             {
                 case NavigationButtonType.Button://计算普通按钮添加成功
-                    AddPushButton(panelName, CreatePushButtonData(btn));
-                    break;
+                    return AddPushButton(panelName, CreatePushButtonData(btn));
                 case NavigationButtonType.PulldownButton://计算下拉框添加成功
-                    AddPulldownButton(panelName, btn);
-                    break;
+                    return AddPulldownButton(panelName, btn);
                 case NavigationButtonType.Stacked://计算堆叠按钮添加成功
                     if (btn.ChildrenList.Count > 0)
                     {
@@ -179,7 +177,7 @@ namespace NavigationOperation.Common
                 {
                     resultList.Add(IsExistButton(panelName, item));
                 }
-                if (resultList.Contains(true))//如果已经存在了一个按钮，操作取消
+                if (result || resultList.Contains(true))//如果已经存在了一个按钮，操作取消
                 {
                     return false;
                 }
