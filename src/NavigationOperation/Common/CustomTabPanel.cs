@@ -101,7 +101,7 @@ namespace NavigationOperation.Common
             switch (btn.NaviButtonType)
             {
                 case NavigationButtonType.Button://计算普通按钮添加成功
-                    return AddPushButton(panelName, CreatePushButtonData(btn));
+                    return AddPushButton(panelName, pushBtnData);
                 case NavigationButtonType.PulldownButton://计算下拉框添加成功
                     return AddPulldownButton(panelName, btn);
                 case NavigationButtonType.Stacked://计算堆叠按钮添加成功
