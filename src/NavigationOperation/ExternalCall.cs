@@ -26,9 +26,9 @@ namespace NavigationOperation
                                                   null);
 
             #region//添加功能选项卡
-            CustomTabPanel custom_tabName= new CustomTabPanel(Application);
+            CustomTabPanel myPanel= new CustomTabPanel(Application);
             
-            if(custom_tabName.IsExistByTabName)
+            if(myPanel.IsExistByTabName)
             {
                 PushButtonData pshbtn_AddNavig = new PushButtonData(CommonData.NavigationInitializeButtonName,
                                                                                            "功能导航",
@@ -36,8 +36,8 @@ namespace NavigationOperation
                                                                                            "NavigationOperation.AddNavig");
                 pshbtn_AddNavig.Image = new BitmapImage(new Uri(CommonData.SysDirPath("Resources\\NavigationTabImg\\导航树.png")));
                 pshbtn_AddNavig.LargeImage =new BitmapImage(new Uri(CommonData.SysDirPath("Resources\\NavigationTabImg\\导航树_Large.png")));
-                custom_tabName.AddPushButton(CommonData.PanelName,pshbtn_AddNavig,false);
-                custom_tabName.ToLoad();
+                myPanel.AddPushButton(CommonData.PanelName,pshbtn_AddNavig,false);
+                myPanel.ToLoad();
             }
             #endregion
         }

@@ -36,8 +36,8 @@ namespace NavigationOperation
                 TreeNode rootTreeNode = treeView1.Nodes.Add(item.Text);
                 foreach (NavigationItem childItem in item.Childrens)
                 {
-                    TreeNode date = rootTreeNode.Nodes.Add(childItem.Text);
-                    date.Tag = childItem;
+                    TreeNode childTreeNode = rootTreeNode.Nodes.Add(childItem.Text);
+                    childTreeNode.Tag = childItem;
                 }
             }
         }
@@ -89,7 +89,7 @@ namespace NavigationOperation
         private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             TreeNode node = e.Node;
-            if (2 - 1 == node.Level)
+            if (node.Level == 1)
             {
                 NodeAddBtnEvent.SelectNavgItem = node.Tag as NavigationItem;
                 exExe.Raise();

@@ -846,7 +846,7 @@ namespace NavigationOperation.Common
         /// </summary>
         /// <param name="name">选项卡名</param>
         /// <returns></returns>
-        private bool ReomveAWTabByName(string name)
+        private bool RemoveAWTabByName(string name)
         {
             var tab = GetAWTabByName(name);
             return Autodesk.Windows.ComponentManager.Ribbon.Tabs.Remove(tab);
@@ -857,7 +857,7 @@ namespace NavigationOperation.Common
         /// </summary>
         /// <param name="name">选项卡名</param>
         /// <returns></returns>
-        private bool ReomveTabByName(string name)
+        private bool RemoveTabByName(string name)
         {
             var tabPannels = _App.GetRibbonPanels(name);
             _App.Dispose();
