@@ -13,10 +13,9 @@ namespace NavigationOperation
         {
             ICollection<ElementId> oElementIds = app.ActiveUIDocument.Selection.GetElementIds();
 
-            UIApplication application = app;
             try
             {
-                CustomTabPanel myPanel = new CustomTabPanel(application);
+                CustomTabPanel myPanel = new CustomTabPanel(app);
                 var ribbonPanel = myPanel.CreateRibbonPanel( CommonData.PanelName);
                 //先将导航树按键隐藏
                 myPanel.VisiblePanelAllPushButton(CommonData.PanelName,false, CommonData.NavigationInitializeButtonName);

@@ -239,10 +239,7 @@ namespace NavigationOperation.Common
             hStreamXmlDocument.Load(CommonData.SysDirPath(@"PropertyConfig\Navigation.xml"));
             XmlNode hRootNode = hStreamXmlDocument.SelectSingleNode("/Root");
             XmlNodeList propertyItemNodes = hRootNode.SelectNodes("Navigations/NavigationItem");
-            int navI = 1;
-            int navTypeI = 1;
             int navBtnI = 1;
-            int navBtnI2 = 1;
             int navIsort = 1;
             int navTypesort = 1;
             foreach (XmlElement navItem in propertyItemNodes)
@@ -261,13 +258,10 @@ namespace NavigationOperation.Common
                     childItem.SetAttribute("Id", ((int)navType).ToString());
 
                     childItem.SetAttribute("Sort", (navTypesort).ToString());
-                    navBtnI2 = 1;
                     ButtonChild(childItem, ref navBtnI);
-                    navTypeI = navTypeI + 1;
                     navTypesort = navTypesort + 1;
 
                 }
-                navI = navI + 1;
                 navIsort = navIsort + 1;
             }
             hStreamXmlDocument.Save(CommonData.SysDirPath(@"PropertyConfig\Navigation_New.xml"));
