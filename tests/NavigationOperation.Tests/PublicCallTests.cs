@@ -86,14 +86,19 @@ namespace NavigationOperation.Tests
         }
 
         [Fact]
-        public void CreateNavigationButtonReportsWhetherItAdded()
+        public void CreateAndShowNavigationButtonReportWhetherTheyActed()
         {
             TestHost.Start();
             var panel = new CustomTabPanel(Host.UIApp);
             var buttons = new NavigationFeatureManage().NavigationItemList.SelectMany(c => c.Childrens).SelectMany(t => t.ChildrenButtonList).ToList();
             var door = buttons.Single(b => b.Text == "门");
             var opening = buttons.Single(b => b.Text == "洞口");
+            var curtainWall = buttons.Single(b => b.Text == "幕墙");
+            curtainWall.ChildrenList.RemoveRange(1, 2);
+            Assert.False(panel.CreateNavigationButton(TestHost.PanelName, curtainWall));
+            Assert.False(panel.VisiblePushButton(TestHost.PanelName, door, true));
             Assert.True(panel.CreateNavigationButton(TestHost.PanelName, door));
+            Assert.True(panel.VisiblePushButton(TestHost.PanelName, door, true));
             Assert.False(panel.CreateNavigationButton(TestHost.PanelName, door));
             Assert.True(panel.CreateNavigationButton(TestHost.PanelName, opening));
             Assert.False(panel.CreateNavigationButton(TestHost.PanelName, opening));

@@ -193,6 +193,10 @@ namespace NavigationOperation.Common
         public bool AddStackedButton(string panelName, List<PushButtonData> btnList)
         {
             var rPanel = CreateRibbonPanel(panelName);
+            if (btnList.Count < 2 || btnList.Count > 3)//只能堆叠2或3个按钮
+            {
+                return false;
+            }
             if (rPanel.GetItems().Count(u => u.Name != CommonData.NavigationInitializeButtonName) == 0)
             {
                 try
@@ -478,8 +482,8 @@ namespace NavigationOperation.Common
                         {
                             tempBtn.Visible = isVisible;
                             tempBtn.Enabled = true;
+                            result = true;
                         }
-                        result = true;
                         break;
                     case NavigationButtonType.PulldownButton://计算下拉框添加成功
                         List<string> btnNameList = naviBtn.ChildrenList.Select(u => u.Name).ToList();
